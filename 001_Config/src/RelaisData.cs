@@ -10,20 +10,20 @@ namespace Config
     {
         public RelaisData()
         {
-            // GetUpperBound returns 14, so this loop fills indices 0..13.
-            for (int i = 0; i < mRelaisArray.GetUpperBound(0); i++)
+            // GetUpperBound returns 14, so this loop fills indices 0..14.
+            for (int i = 0; i <= mRelaisArray.GetUpperBound(0); i++)
             {
                 mRelaisArray[i] = new Relais();
             }
         }
 
         /// <summary>
-        /// Only indices below 14 are served, and any other index returns null. setRelais uses the
-        /// same limit and silently ignores indices outside it.
+        /// Only indices up to 14 are served, and any higher index returns null. setRelais uses the
+        /// same limit and silently ignores indices above it.
         /// </summary>
         public Relais getRelais(int relaisnr)
         {
-            if (relaisnr < mRelaisArray.GetUpperBound(0))
+            if (relaisnr <= mRelaisArray.GetUpperBound(0))
             {
                 return mRelaisArray[relaisnr];
             }
@@ -32,7 +32,7 @@ namespace Config
 
         public void setRelais(int relaisnr, Relais relais)
         {
-            if (relaisnr < mRelaisArray.GetUpperBound(0))
+            if (relaisnr <= mRelaisArray.GetUpperBound(0))
             {
                 mRelaisArray[relaisnr] = relais;
             }
