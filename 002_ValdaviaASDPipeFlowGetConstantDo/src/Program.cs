@@ -172,7 +172,7 @@ namespace Valdavia.ASD.PipeFlow.GetConstantDoc
 
                 // Getting Xml-Summary for the constant
                 // little bit hackish
-                var path = "doc/members/member[@name='F:" + type.FullName + "." + property.Name + "']/summary";
+                var path = "doc/members/member[@name='P:" + type.FullName + "." + property.Name + "']/summary";
                 var summary = "";
                 var node = _xmlDocument.SelectSingleNode(path);
                 if (node != null)
