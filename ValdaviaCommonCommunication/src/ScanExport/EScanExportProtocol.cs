@@ -1,0 +1,7 @@
+namespace Valdavia.Common.Communication.ScanExport
+{
+    public enum EScanExportProtocol
+    {
+        Ip,
+    }
+}
