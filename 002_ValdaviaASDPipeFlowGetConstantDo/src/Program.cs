@@ -158,7 +158,7 @@ namespace Valdavia.ASD.PipeFlow.GetConstantDoc
             foreach (var property in properties)
             {
                 // create Type with Default activator if tpye is not static
-                if (instance == null && (type.Attributes & TypeAttributes.BeforeFieldInit) == 0)
+                if (instance == null && !(type.IsAbstract && type.IsSealed))
                 {
                     try
                     {
@@ -181,7 +181,7 @@ namespace Valdavia.ASD.PipeFlow.GetConstantDoc
                 }
 
                 xmlTextWriter.WriteStartElement("Constant");
-                var value = property.GetValue(instance).ToString();
+                var value = property.GetValue(instance)?.ToString();
 
                 xmlTextWriter.WriteElementString("Name", property.Name);
                 xmlTextWriter.WriteElementString("Value", value);

@@ -63,6 +63,16 @@ namespace Valdavia.Test.GetConstantDoc
         }
 
         [Test]
+        public void DocumentsPropertiesOfAnInstance()
+        {
+            Run(TestAssembly, "out.xml", "none", "Valdavia.Test.GetConstantDoc.SampleInstanceConstants");
+
+            var document = new XmlDocument();
+            document.Load("out.xml");
+            Assert.AreEqual("2", document.SelectSingleNode("//Constant[Name='ChannelCount']/Value").InnerText);
+        }
+
+        [Test]
         public void TransformsThroughXslt()
         {
             Run(TestAssembly, "out.html", Path.Combine(TestContext.CurrentContext.TestDirectory, "const2Doc.xslt"), TypeName);

@@ -11,4 +11,13 @@ namespace Valdavia.Test.GetConstantDoc
         /// <summary>Unit of the pressure values.</summary>
         public static string PressureUnit => "Pa";
     }
+
+    /// <summary>
+    /// An ordinary class without a static constructor, whose properties are read from an instance.
+    /// </summary>
+    public class SampleInstanceConstants
+    {
+        /// <summary>Number of channels.</summary>
+        public int ChannelCount => 2;
+    }
 }
