@@ -1,7 +1,8 @@
 // Stand-in: a simulated ASD 532 or ASD 535 behind IDeviceHandle, since a device is not rebuilt.
 // It keeps what IsolationSet and WriteConfig.Clock write and answers IsolationGet and ReadConfig.Clock
 // with it, answers FilterConfiguration and FilterState per channel with the bytes that its caller
-// sets, records the last data sent, and answers with the result that its caller sets (Ok unless set).
+// sets, records the last data sent, and answers with the result that its caller sets (Ok unless set),
+// or, with Answers cleared, not at all.
 using Valdavia.Common.Communication.Command;
 using Valdavia.Common.Communication.Device;
 using Valdavia.Common.Communication.Device.Type;
@@ -41,10 +42,15 @@ namespace Valdavia.Stubs
 
         public EResultId Result { get; set; } = EResultId.Ok;
 
+        /// <summary>
+        /// When false, the device answers no command, as one that is not connected.
+        /// </summary>
+        public bool Answers { get; set; } = true;
+
         public TelegramResponse Send(CommandPairSet command, byte[] data = null, bool validate = false)
         {
             // A command with no variant for this device and firmware gets no answer.
-            if (command[DeviceType.Id, FirmwareVersion] == null)
+            if (!Answers || command[DeviceType.Id, FirmwareVersion] == null)
             {
                 return null;
             }

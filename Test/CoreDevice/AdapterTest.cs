@@ -76,6 +76,18 @@ namespace Valdavia.Test.CoreDevice
         }
 
         [Test]
+        public void UnansweredClockReadGivesNull()
+        {
+            var asd532 = Asd532();
+            asd532.Answers = false;
+            Assert.IsNull(ExtrasAdapter.ReadTime(asd532));
+
+            var asd535 = Asd535();
+            asd535.Answers = false;
+            Assert.IsNull(ExtrasAdapter.ReadTime(asd535));
+        }
+
+        [Test]
         public void RelayTestSendsTheSelectedRelays()
         {
             var relays = new RelayTestDataDto { RelayAlarm = true, Rim12 = true, Rim25 = true };

@@ -50,6 +50,11 @@ namespace Valdavia.ASD.Core.Device.Adapter {
         private static TimeDataDto? ReadTimeAsd535(IDeviceHandle deviceHandle)
         {
             var response = deviceHandle.Send(Cmd.ReadConfig.Clock, true);
+            if (response == null)
+            {
+                return null;
+            }
+
             var data = response.Data;
 
             // DateTime throws if the device returns an out-of-range field such as month 0.
