@@ -15,7 +15,7 @@ namespace Config
         {
             try
             {
-                Stream openFileStream = new FileStream(pfad, FileMode.Open, FileAccess.Read);
+                using Stream openFileStream = new FileStream(pfad, FileMode.Open, FileAccess.Read);
                 BinaryFormatter deserializer = new BinaryFormatter();
                 deserializer.Binder = new CheckProject();
                 arr = (ArrayList)deserializer.Deserialize(openFileStream);
