@@ -37,7 +37,7 @@ namespace Valdavia.Common.Communication.Test.Firmware
         [Test]
         public void EqualsTestRightNull()
         {
-            Assert.IsFalse(FirmwareVersion.Equals(null, _expectedFirmware));
+            Assert.IsFalse(FirmwareVersion.Equals(_expectedFirmware, null));
         }
 
         [Test]

@@ -203,7 +203,7 @@ namespace Valdavia.Common.Communication.Test.ScanExport
             AddViewModelBusRange(22, 46);
             // 22 to 46 is separated from 10 to 20 by address 21, so it is not merged and the first
             // entry stays 10 to 20.
-            var mergedNetwork = CreateNetworkInfo(1, 46);
+            var mergedNetwork = CreateNetworkInfo(10, 46);
 
             Assert.IsFalse(NetworkInfoEquals(_viewModel.NetworkViewModels[0]?.Info, mergedNetwork));
             Assert.IsTrue(_viewModel.NetworkViewModels.Count == 2);

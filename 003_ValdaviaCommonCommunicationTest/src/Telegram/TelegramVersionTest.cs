@@ -48,9 +48,7 @@ namespace Valdavia.Common.Communication.Test.Telegram
         public void EqualsTestRightNull()
         {
             TelegramVersion right = null;
-            // The null value is passed as the first argument here, so this covers the same order
-            // as the previous test.
-            Assert.IsFalse(TelegramVersion.Equals(right, _expectedTelegramVersion));
+            Assert.IsFalse(TelegramVersion.Equals(_expectedTelegramVersion, right));
         }
 
         [Test]
