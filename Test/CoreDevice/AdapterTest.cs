@@ -138,12 +138,12 @@ namespace Valdavia.Test.CoreDevice
         {
             var asd532 = Asd532();
             asd532.Result = EResultId.LOGIC_NOK;
-            var exception = Assert.Throws<TelegramResultException>(() => IsolationAdapter.Write(asd532, new IsolationDataDto()));
-            StringAssert.StartsWith(CoreStrings.CONFIG_WRITE_ISOLATION_FAILED, exception.Message);
-            StringAssert.Contains(CoreStrings.CONFIG_WRITE_ISOLATION_FAILED_RX_LOGIC_NOK_DATA, exception.Message);
             Assert.Throws<TelegramResultException>(() => ExtrasAdapter.TriggerEvent(asd532, 0, new EventTriggerDataDto { TriggerAlarm = true }));
 
             asd532.Result = EResultId.DATA_NOK;
+            var exception = Assert.Throws<TelegramResultException>(() => IsolationAdapter.Write(asd532, new IsolationDataDto()));
+            StringAssert.StartsWith(CoreStrings.CONFIG_WRITE_ISOLATION_FAILED, exception.Message);
+            StringAssert.Contains(CoreStrings.CONFIG_WRITE_ISOLATION_FAILED_RX_LOGIC_NOK_DATA, exception.Message);
             exception = Assert.Throws<TelegramResultException>(() => ExtrasAdapter.PerformInitialReset(asd532));
             StringAssert.Contains(CoreStrings.CONFIG_PERFORM_INITIAL_RESET_FAILED_RX_NOK_DATA, exception.Message);
             Assert.IsFalse(FilterAdapter.StartReplacement(asd532, 0));

@@ -45,9 +45,8 @@ namespace Valdavia.ASD.Core.Device.Adapter
             var response = deviceHandle.Send(Cmd.Service.IsolationSet, sendData);
             if (response != null)
             {
-                // This routine rejects on Nok, while WriteAsd535 rejects on NokData; other failing
-                // results fall through to Validate.
-                if (response.Result == EResultId.Nok)
+                // NokData is rejected as in WriteAsd535; other failing results fall through to Validate.
+                if (response.Result == EResultId.NokData)
                 {
                     throw new TelegramResultException(CoreStrings.CONFIG_WRITE_ISOLATION_FAILED,
                                                       CoreStrings.CONFIG_WRITE_ISOLATION_FAILED_RX_LOGIC_NOK_DATA +
