@@ -30,17 +30,16 @@ namespace Config
 
         public override Type BindToType(string assemblyName, string typeName)
         {
-            // The Rauchmelder namespace serves as the target namespace for every project type.
-            Type tyVal = typeof(Rauchmelder);
             String s = typeName;
             string[] array = s.Split('.');
 
+            // The Rauchmelder namespace serves as the target namespace for every project type.
             // ArrayList is the container type and keeps its own name. Every other name is rebuilt
             // from its second dot-separated segment, so "X.Rauchmelder" resolves to the
             // Rauchmelder type in this assembly.
             if (typeName != "System.Collections.ArrayList")
             {
-                s = tyVal.Namespace + "." + array[1];
+                s = typeof(Rauchmelder).Namespace + "." + array[1];
             }
 
             String executingAssemblyName = Assembly.GetExecutingAssembly().FullName;

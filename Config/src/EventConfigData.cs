@@ -18,8 +18,8 @@ namespace Config
         public EventConfigData()
         {
             // By default index RESET is 0 and index VORSIGNAL is 0xFF. Indices 2..15 start at 0.
-            m_konfig[0] = 0;
-            m_konfig[1] = 0xff;
+            m_konfig[(int)CONFIG.RESET] = 0;
+            m_konfig[(int)CONFIG.VORSIGNAL] = 0xff;
         }
 
         /// <summary>

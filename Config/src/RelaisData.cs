@@ -62,6 +62,6 @@ namespace Config
         }
 
         private const int MAXRELAIS = 15;
-        private Relais[] mRelaisArray = new Relais[15];
+        private Relais[] mRelaisArray = new Relais[MAXRELAIS];
     }
 }

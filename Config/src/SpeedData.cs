@@ -22,26 +22,26 @@ namespace Config
         /// </summary>
         public String GetLevelTxt()
         {
-            String GetLevelTxt = "";
+            String levelTxt = "";
             switch (m_fanLevel)
             {
                 case 0:
-                    GetLevelTxt = "I";
+                    levelTxt = "I";
                     break;
                 case 1:
-                    GetLevelTxt = "II";
+                    levelTxt = "II";
                     break;
                 case 2:
-                    GetLevelTxt = "III";
+                    levelTxt = "III";
                     break;
                 case 3:
-                    GetLevelTxt = "IV";
+                    levelTxt = "IV";
                     break;
                 case 4:
-                    GetLevelTxt = "V";
+                    levelTxt = "V";
                     break;
             }
-            return GetLevelTxt;
+            return levelTxt;
         }
 
         private byte m_fanLevel;
