@@ -79,14 +79,13 @@ namespace Valdavia.Common.Communication.Test.ScanExport
                 return false;
             }
 
-            // The bus addresses are compared as nullable ints so that a missing entry on one side
-            // makes the comparison unequal.
-            if ((int?)left?.BusAddressStart != (int?)right?.BusAddressStart)
+            // A missing entry on one side gives null, which makes the comparison unequal.
+            if (left?.BusAddressStart != right?.BusAddressStart)
             {
                 return false;
             }
 
-            if ((int?)left?.BusAddressStop != (int?)right?.BusAddressStop)
+            if (left?.BusAddressStop != right?.BusAddressStop)
             {
                 return false;
             }
